@@ -31,9 +31,7 @@ public class UpgradeButton : MonoBehaviour {
 		// would index outside the table.
 		currentUpgrandeCost=Mathf.FloorToInt(475*totalFloors*0.7895f*runsForupgrade [totalFloors-4]);
 		GetComponentInChildren<Text>().text=""+currentUpgrandeCost;
-		// Needs strictly more money than the cost, while the click handler accepts an equal
-		// amount.
-		GetComponent<Button>().interactable=GameController.getCurrentMoney()>currentUpgrandeCost;
+		GetComponent<Button>().interactable=GameController.getCurrentMoney()>=currentUpgrandeCost;
 	}
 
 	private void onButtonClick(){
