@@ -78,6 +78,7 @@ public class TimmingBar : MonoBehaviour {
 		GetComponent<Image> ().DOFillAmount (0f, totalTime).SetEase(Ease.Linear); 
 		GetComponent<Image> ().DOColor (Color.green, totalTime); 
 		innerCircle.SetActive (true);
+		started=true;
 	}
 	public void setCurrentStage(int stage){
 		currentStage = stage;
@@ -99,6 +100,7 @@ public class TimmingBar : MonoBehaviour {
 		return ret;
 	}
 	public void stopTween(){
+		started=false;
 		innerCircle.SetActive (true);
 		innerCircle.GetComponent<Image> ().DOFade (0, 0.01f);
 		// Killing the tween freezes fillAmount, which the rating checks below read.
@@ -152,8 +154,8 @@ public class TimmingBar : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Hides the target ring once the fill passes below it.
-		if(getCurrentFill()<greenPercent){
+		// Hides the target ring once the fill passes below it while the bar drains.
+		if(started && getCurrentFill()<greenPercent){
 			innerCircle.SetActive (false);
 		}
 	}

@@ -34,6 +34,8 @@ public class GameTests {
 	[InlineData ("1", "MEH!", 5)]
 	public void tapRatesTheRemainingFill (string seconds, string rating, int colorIndex) {
 		tutorialRound (seconds);
+		// A target above the good and ok fills, as a round outside the tutorial may draw.
+		scene.bar.greenPercent = 0.3f;
 		float fill = scene.bar.getCurrentFill ();
 		scene.run ("tap");
 		Text text = scene.bar.congratzText.GetComponent<Text> ();
@@ -46,6 +48,7 @@ public class GameTests {
 		Assert.Equal (1f, scene.bar.parent.transform.localScale.x, 3);
 		Image frozen = colorIndex < 3 ? scene.bar.innerCircle.GetComponent<Image> () : scene.bar.GetComponent<Image> ();
 		Assert.Equal (fill, frozen.fillAmount);
+		Assert.True (scene.bar.innerCircle.activeSelf);
 	}
 
 	[Fact]
