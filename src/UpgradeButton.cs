@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class UpgradeButton : MonoBehaviour {
-	private int currentUpgrandeCost;
+	private int currentUpgradeCost;
 	public GameObject gc;
 	/// <summary>
 	/// Run multipliers indexed by floors minus 4: 2, 3, 4, then rising by 2 (6, 8, 10...).
 	/// </summary>
-	private int[] runsForupgrade=new int [100];
+	private int[] runsForUpgrade=new int [100];
 	// Use this for initialization
 	void Start () {
 		GetComponent<Button>().onClick.AddListener(onButtonClick);
@@ -20,7 +20,7 @@ public class UpgradeButton : MonoBehaviour {
 						} else {
 				baseCount ++;
 						}
-			runsForupgrade [i] = baseCount;
+			runsForUpgrade [i] = baseCount;
 				}
 	}
 
@@ -29,18 +29,18 @@ public class UpgradeButton : MonoBehaviour {
 		int totalFloors=GameController.getTotalFloors ();
 		// Cost for 4 floors: floor(475*4*0.7895*2) = 3000. Fewer than 4 floors or more than 103
 		// would index outside the table.
-		currentUpgrandeCost=Mathf.FloorToInt(475*totalFloors*0.7895f*runsForupgrade [totalFloors-4]);
-		GetComponentInChildren<Text>().text=""+currentUpgrandeCost;
-		GetComponent<Button>().interactable=GameController.getCurrentMoney()>=currentUpgrandeCost;
+		currentUpgradeCost=Mathf.FloorToInt(475*totalFloors*0.7895f*runsForUpgrade [totalFloors-4]);
+		GetComponentInChildren<Text>().text=""+currentUpgradeCost;
+		GetComponent<Button>().interactable=GameController.getCurrentMoney()>=currentUpgradeCost;
 	}
 
 	private void onButtonClick(){
-		if (GameController.getCurrentMoney () >= currentUpgrandeCost &&GameController.canUpgrade) {
-			GameController.incrementMoney (-currentUpgrandeCost);
+		if (GameController.getCurrentMoney () >= currentUpgradeCost &&GameController.canUpgrade) {
+			GameController.incrementMoney (-currentUpgradeCost);
 			gc.GetComponent<GameController> ().doUpgrade ();
 			// The value set here is overwritten by Update on the next frame.
-			currentUpgrandeCost=(GameController.upgradeLevel+1)*3000;
-			GetComponentInChildren<Text> ().text = "" + currentUpgrandeCost;
+			currentUpgradeCost=(GameController.upgradeLevel+1)*3000;
+			GetComponentInChildren<Text> ().text = "" + currentUpgradeCost;
 			return;
 		}
 	}
