@@ -17,7 +17,7 @@ public class GameController : MonoBehaviour {
 		totalFloors=4;
 		currentMoney=0;
 		ballStartPosition=wreckingBall.transform.position;
-		positionWreckigBall (true, false);
+		positionWreckingBall (true, false);
 	}
 
 	public static int getTotalFloors(){
@@ -41,7 +41,7 @@ public class GameController : MonoBehaviour {
 	/// Puts the ball at its start position or by the building's top floor, moving it there with a tween
 	/// or at once; upgrading is allowed while the ball is at its start.
 	/// </summary>
-	public void positionWreckigBall(bool toStart, bool animated){
+	public void positionWreckingBall(bool toStart, bool animated){
 		Vector3 target = toStart ? ballStartPosition : new Vector3 (0, totalFloors*floorHeight, 0);
 		canUpgrade=toStart;
 		if (animated) {

@@ -15,7 +15,7 @@ public class WreckingBall : MonoBehaviour {
 	/// </summary>
 	public void onAnimEnded(){
 		Debug.Log("Anim end: "+Time.time);
-		gc.positionWreckigBall(true, false);
+		gc.positionWreckingBall(true, false);
 	}
 
 	// Update is called once per frame

@@ -80,7 +80,7 @@ public class GameTests {
 		scene.run ("step 0.1");
 		Assert.Equal ("5625", cost.text);
 		scene.run ("money 6000");
-		scene.gc.positionWreckigBall (false, false);
+		scene.gc.positionWreckingBall (false, false);
 		scene.run ("step 0.1");
 		scene.run ("upgrade");
 		Assert.Equal (6000, GameController.getCurrentMoney ());
@@ -89,7 +89,7 @@ public class GameTests {
 	[Fact]
 	public void animationEndPutsTheBallBackAndAllowsUpgrades () {
 		Vector3 start = scene.wreckingBall.transform.position;
-		scene.gc.positionWreckigBall (false, true);
+		scene.gc.positionWreckingBall (false, true);
 		scene.run ("step 1.1");
 		Assert.Equal (new Vector3 (0, 4, 0), scene.wreckingBall.transform.position);
 		Assert.False (GameController.canUpgrade);
