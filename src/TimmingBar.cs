@@ -89,15 +89,12 @@ public class TimmingBar : MonoBehaviour {
 			return 2;
 		}
 	
-		float minTime=minimalTime;
 		if(greatPercent<=0.15){
 			minimalTimeSmallBar=1;
 		}
 		// The drain time is random per round, between minimalTime and maxTime (0.5 to 3.2 s by
 		// default).
-		float ret=Random.Range (minTime, maxTime);
-
-		return ret;
+		return Random.Range (minimalTime, maxTime);
 	}
 	public void stopTween(){
 		started=false;
@@ -105,9 +102,8 @@ public class TimmingBar : MonoBehaviour {
 		innerCircle.GetComponent<Image> ().DOFade (0, 0.01f);
 		// Killing the tween freezes fillAmount, which the rating checks below read.
 		GetComponent<Image> ().DOKill (false);
-		GameObject tempText=congratzText;
-		Text textController=tempText.GetComponent<Text>();
-		tempText.SetActive (true);
+		Text textController=congratzText.GetComponent<Text>();
+		congratzText.SetActive (true);
 		// Defaults to 5, the meh colour, when no threshold matches.
 		int colorIndex=5;
 		if (isInsane ()) {
